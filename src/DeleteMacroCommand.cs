@@ -11,7 +11,7 @@ namespace PMod.Console.Commands {
         private static ConsoleSave hotkeyMacrosSave = ConsoleSave.Instance;
         private static PModConsole console = null;
         private static readonly string HELP = String.Join("\n", new string[] {
-            C.Hi("macrodelete [key]") +
+            C.Hi("deletemacro [key]") +
                 ": Deletes the macro temporarily bound to the hotkey [key] if one exists. "
                 + "If not, deletes the macro saved to [key] if one exists."
         });

@@ -1,0 +1,9 @@
+using System;
+
+namespace PMod.Stats {
+    [Serializable]
+    public struct RunID {
+        public int stage;
+        public RUN_GROUP_TAG group;
+    }
+}
