@@ -96,6 +96,7 @@ public static class Program {
         foreach (MonoBehaviour behaviour in MonoBehaviour.live.ToList()) {
             Event.current = evt;
             behaviour.GetType().GetMethod(method)?.Invoke(behaviour, null);
+            if (evt != null) GUI.EndGUI();
         }
     }
 }

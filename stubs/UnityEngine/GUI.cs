@@ -65,6 +65,7 @@ namespace UnityEngine {
         public static GUISkin skin = new GUISkin();
         private static string nextControlName;
         private static string focusedControl = "";
+        private static int clipDepth;
 
         public static void Box(Rect position, string text, GUIStyle style) { Draw("Box", position, text, style); }
 
@@ -80,7 +81,16 @@ namespace UnityEngine {
 
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect,
                                               GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar) {
+            ++clipDepth;
             return scrollPosition;
+        }
+
+        public static void EndScrollView() { --clipDepth; }
+
+        // The host calls this after each OnGUI: every scroll view begun must have been ended.
+        public static void EndGUI() {
+            if (clipDepth != 0) Debug.Log("GUI error: scroll views begun and ended don't match.");
+            clipDepth = 0;
         }
 
         public static void SetNextControlName(string name) { nextControlName = name; }

@@ -188,6 +188,7 @@ namespace PMod.Console {
             // Focus on the output also counts as inside the console and keeps it open.
             GUI.SetNextControlName(OUTPUT_CONTROL_NAME);
             GUI.TextArea(outputViewRect, output.GetString(), GetOutputStyle());
+            GUI.EndScrollView();
             // One-time setup on the first draw after opening: focus the prompt and scroll to the
             // newest output.
             if (justActive) {
