@@ -1,4 +1,3 @@
-using System.IO;
 using PMod.Console;
 using PMod.Gameplay;
 using UnityEngine;
@@ -9,12 +8,8 @@ public class ConsoleTests {
     public void ConsoleOpensWithItsKeyAndRunsWhatIsTyped() {
         Game.Start();
         Game.Frame("typed while closed");
-        TextWriter stdout = System.Console.Out;
-        StringWriter log = new StringWriter();
-        System.Console.SetOut(log);
-        Assert.Contains("TextField at (55, 515), size 25: \n", Game.Frame("[BackQuote]"));
-        System.Console.SetOut(stdout);
-        Assert.DoesNotContain("GUI error", log.ToString());
+        string log = Game.Logged(() => Assert.Contains("TextField at (55, 515), size 25: \n", Game.Frame("[BackQuote]")));
+        Assert.DoesNotContain("GUI error", log);
         Assert.True(PModGameplay.Instance.IsForcedDq());
         Assert.Contains("Error: unknown command <color=yellow>nosuchcommand</color>.\n", Game.Frame("nosuchcommand"));
         Assert.DoesNotContain("TextField", Game.Frame("[BackQuote]"));

@@ -37,4 +37,17 @@ static class Game {
     }
 
     public static StageState State() { return GlobalWork.Instance.state; }
+
+    // What the action logged to standard output.
+    public static string Logged(Action action) {
+        TextWriter stdout = System.Console.Out;
+        StringWriter log = new StringWriter();
+        System.Console.SetOut(log);
+        try {
+            action();
+        } finally {
+            System.Console.SetOut(stdout);
+        }
+        return log.ToString();
+    }
 }
