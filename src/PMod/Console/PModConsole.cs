@@ -239,9 +239,7 @@ namespace PMod.Console {
                 }
                 output.TrimLeadingLines(1);
             }
-            float height = contentHeight;
-            float scrollHeight = Math.Max(height - outputDisplayRect.height, 0);
-            scrollPos.y = scrollHeight;
+            scrollPos.y = Math.Max(contentHeight - outputDisplayRect.height, 0);
         }
 
         /// <summary>
